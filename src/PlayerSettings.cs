@@ -1,0 +1,13 @@
+/// <summary>
+/// The picks shared between steps, each a 0-based index except face, the picked girl.
+/// </summary>
+public class PlayerSettings {
+
+	public static int face;
+	public static int hair;
+	public static int blushser;
+	public static int lipstick;
+	public static int crown;
+	public static int eyeshadow;
+	public static int neckless;
+}
