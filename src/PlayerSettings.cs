@@ -1,5 +1,5 @@
 /// <summary>
-/// The picks shared between steps, each a 0-based index except face, the picked girl.
+/// The picks shared between steps, each a 0-based index.
 /// </summary>
 public class PlayerSettings {
 
