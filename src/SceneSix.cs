@@ -120,14 +120,14 @@ public class SceneSix : MonoBehaviour {
 
 	public void next()
 	{
-		bool fAdAvailable = Ads_Script.current.ShowFullScreenAd ();
+		Ads_Script.current.ShowFullScreenAd ();
 		transform.gameObject.SetActive (false);
 		Scene7.gameObject.SetActive (true);
 	}
 
 	public void previous()
 	{
-		bool fAdAvailable = Ads_Script.current.ShowFullScreenAd ();
+		Ads_Script.current.ShowFullScreenAd ();
 		transform.gameObject.SetActive (false);
 		Scene5.gameObject.SetActive (true);
 	}

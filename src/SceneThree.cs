@@ -97,7 +97,7 @@ public class SceneThree : MonoBehaviour {
 			Applier.GetComponent<Image> ().sprite = soap_applier;
 			break;
 		case 1:
-			bool fAdAvailable = Ads_Script.current.ShowFullScreenAd ();
+			Ads_Script.current.ShowFullScreenAd ();
 			ScrubLayer.GetComponent<Image> ().fillAmount = 0;
 			SoapLayer.GetComponent<Image> ().fillAmount = 0;
 			hideLayers (ScrubLayer.gameObject);
@@ -154,14 +154,14 @@ public class SceneThree : MonoBehaviour {
 		if (SoapLayer.gameObject.GetComponent<Image> ().fillAmount >0.1 || ScrubLayer.gameObject.GetComponent<Image> ().fillAmount > 0.1 || FaceWashLayer.gameObject.GetComponent<Image> ().fillAmount > 0.1)
 			return;
 		
-		bool fAdAvailable = Ads_Script.current.ShowFullScreenAd ();
+		Ads_Script.current.ShowFullScreenAd ();
 		transform.gameObject.SetActive (false);
 		Scene4.gameObject.SetActive (true);
 	}
 
 	public void previous()
 	{
-		bool fAdAvailable = Ads_Script.current.ShowFullScreenAd ();
+		Ads_Script.current.ShowFullScreenAd ();
 		transform.gameObject.SetActive (false);
 		Scene2.gameObject.SetActive (true);
 	}

@@ -10,14 +10,14 @@ public class SceneTwo : MonoBehaviour {
 
 	public void next()
 	{
-		bool fAdAvailable = Ads_Script.current.ShowFullScreenAd ();
+		Ads_Script.current.ShowFullScreenAd ();
 		Scene2.gameObject.SetActive (false);
 		Scene3.gameObject.SetActive (true);
 	}
 
 	public void previous()
 	{
-		bool fAdAvailable = Ads_Script.current.ShowFullScreenAd ();
+		Ads_Script.current.ShowFullScreenAd ();
 		SceneManager.LoadScene ("StartScene");
 	}
 

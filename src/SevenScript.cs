@@ -162,14 +162,14 @@ public class SevenScript : MonoBehaviour {
 
 	public void next()
 	{
-		bool fAdAvailable = Ads_Script.current.ShowFullScreenAd ();
+		Ads_Script.current.ShowFullScreenAd ();
 		transform.gameObject.SetActive (false);
 		Scene8.gameObject.SetActive (true);
 	}
 
 	public void previous()
 	{
-		bool fAdAvailable = Ads_Script.current.ShowFullScreenAd ();
+		Ads_Script.current.ShowFullScreenAd ();
 		transform.gameObject.SetActive (false);
 		Scene6.gameObject.SetActive (true);
 	}
