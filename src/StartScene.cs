@@ -24,7 +24,7 @@ public class StartScene : MonoBehaviour {
 	void Start()
 	{
 		if (initialized == false) {
-			soundObj = (GameObject)Instantiate (sound, Vector3.zero, Quaternion.identity);
+			soundObj = Instantiate (sound, Vector3.zero, Quaternion.identity);
 			audio = soundObj.GetComponent<AudioSource> ();
 			// Kept across scene loads so the music goes on while the game plays.
 			DontDestroyOnLoad (soundObj);
